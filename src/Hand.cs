@@ -891,9 +891,10 @@ public class Hand
         priority++;
 
 
-        if (OldCount1 >= 3)
+        // Three royal ranks in one suit, saved from the royal-flush step.
+        if (OldCount == 3)
         {
-            HoldSelective(Cards, OldHolModel1);
+            HoldSelective(Cards, OldHolModel);
             return;
 
         }
@@ -1023,10 +1024,9 @@ public class Hand
 
 
 
-        // Three royal ranks in one suit, saved from the royal-flush step.
-        if (OldCount == 3)
+        if (OldCount1 >= 3)
         {
-            HoldSelective(Cards, OldHolModel);
+            HoldSelective(Cards, OldHolModel1);
             return;
 
         }
