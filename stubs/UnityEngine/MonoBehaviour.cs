@@ -1,0 +1,7 @@
+// Stand-in for Unity's engine: the members that the game's scripts and the start call.
+namespace UnityEngine
+{
+    public class MonoBehaviour : Behaviour
+    {
+    }
+}

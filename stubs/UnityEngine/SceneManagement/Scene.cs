@@ -1,0 +1,13 @@
+// Stand-in for Unity's engine: the members that the game's scripts and the start call.
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        internal Scene(string name)
+        {
+            this.name = name;
+        }
+
+        public string name { get; }
+    }
+}

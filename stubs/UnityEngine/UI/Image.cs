@@ -1,0 +1,8 @@
+// Stand-in for Unity's engine: the members that the game's scripts and the start call.
+namespace UnityEngine.UI
+{
+    public class Image : Graphic
+    {
+        public Sprite sprite;
+    }
+}
