@@ -71,7 +71,7 @@ namespace Host
                 // Laid out as Card.SetCard reads it; it shows its back until the first deal.
                 GameObject card = Deck.CardObjects[i] = Make("Card " + (i + 1));
                 card.AddComponent<Image>();
-                Make("Background", card.transform, false);
+                Make("Back", card.transform);
                 GameObject face = Make("Face", card.transform, false);
                 face.AddComponent<Toggle>().interactable = false;
                 Make("Dim", card.transform, false);

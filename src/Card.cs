@@ -49,14 +49,14 @@ public class Card
             Base.CrossFadeAlpha(0, 0, false);
             // Child 1 of the base holds the numbers, symbols and picture, so it is hidden together
             // with the face.
-            Base.transform.GetChild(1).gameObject.SetActive(true);
+            Base.transform.GetChild(1).gameObject.SetActive(false);
         }
         else
         {
             CardBack.SetActive(false);
             CardOutline.SetActive(true);
             Base.CrossFadeAlpha(1, 0, false);
-            Base.transform.GetChild(1).gameObject.SetActive(false);
+            Base.transform.GetChild(1).gameObject.SetActive(true);
             // Dimming is cleared only in this branch; showing the back leaves any dim overlay as
             // it was.
             Dim(false);

@@ -60,7 +60,7 @@ public class DeckManager : MonoBehaviour
             Cards[i].SetHold(false);
             DealCard(i);
             Cards[i].Dim(false);
-            Cards[i].SetFaceUp(true);
+            Cards[i].SetFaceUp(false);
             Cards[i].EnableHold();
         }
         Dealt = true;

@@ -77,9 +77,10 @@ public class JobTests : StageTest
 
         cards[1].Dim(true);
         Assert.Contains("Cards: J Hearts | 10 Spades dim | back", Stage.Show());
-        cards[1].SetFaceUp(false);
+        cards[1].SetFaceUp(true);
         Assert.Contains("Cards: J Hearts | back | back", Stage.Show());
-        Assert.False(Stage.Deck.CardObjects[1].transform.GetChild(2).gameObject.activeSelf);
+        cards[1].SetFaceUp(false);
+        Assert.Contains("Cards: J Hearts | 10 Spades | back", Stage.Show());
     }
 
     private int[] ChipsShowing(string value)

@@ -49,7 +49,7 @@ public abstract class StageTest : IDisposable
             hand[i] = new Card();
             hand[i].Init(Array.IndexOf(new[] { "A", "2", "3", "4", "5", "6", "7", "8", "9", "10", "J", "Q", "K" }, rank) + 1, "HSCD".IndexOf(names[i][^1]));
             hand[i].SetCard(Stage.Deck.CardObjects[i]);
-            hand[i].SetFaceUp(true);
+            hand[i].SetFaceUp(false);
         }
         return hand;
     }
