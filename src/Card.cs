@@ -75,19 +75,19 @@ public class Card
         // which calls SetHold again.
         if (this.Held == Held) return;
         this.Held = Held;
-        Hold.isOn = Held;
+        if (Hold) Hold.isOn = Held;
     }
 
     public void EnableHold()
     {
-        // Hold can be null when the prefab's child 1 has no Toggle, so this check skips it;
-        // DisableHold has no such check.
+        // Hold can be null when the prefab's child 1 has no Toggle, so this check, and those in
+        // DisableHold and SetHold, skip it.
         if (Hold) Hold.interactable = true;
     }
 
     public void DisableHold()
     {
-        Hold.interactable = false;
+        if (Hold) Hold.interactable = false;
     }
 
     public bool GetHold()
