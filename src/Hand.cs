@@ -1053,6 +1053,18 @@ public class Hand
                 }
             }
         }
+        // More than two: the highest are let go, ace first, until the lowest two stay.
+        for (int high = 14; cnt > 2; high--)
+        {
+            for (int i = 0; i < Cards.Length; i++)
+            {
+                if (ThreeRoyalFlush[i] && (Cards[i].RankInt == 1 ? 14 : Cards[i].RankInt) == high)
+                {
+                    ThreeRoyalFlush[i] = false;
+                    cnt--;
+                }
+            }
+        }
 
         if (cnt >= 2)
         {
