@@ -59,7 +59,6 @@ public class DeckManager : MonoBehaviour
         {
             Cards[i].SetHold(false);
             DealCard(i);
-            Cards[i].Dim(false);
             Cards[i].SetFaceUp(false);
             Cards[i].EnableHold();
         }
