@@ -18,7 +18,7 @@ public class Card
     /// SetHold.
     /// </summary>
     private bool Held, FaceUp, Locked;
-    private GameObject CardHeld { get; set; }
+    private GameObject CardObject { get; set; }
     private enums.Rank rank { get; set; }
     private enums.Suit suit { get; set; }
     /// <summary>
@@ -184,11 +184,11 @@ public class Card
     /// Binds to the prefab by child position: 0 back, 1 face container, 2 dim overlay, 3 outline.
     /// Reordering the prefab's children breaks this.
     /// </summary>
-    public void SetCard(GameObject CardHeld)
+    public void SetCard(GameObject CardObject)
     {
-        this.CardHeld = CardHeld;
-        Hold = CardHeld.transform.GetChild(1).GetComponent<Toggle>();
-        DimOverlay = CardHeld.transform.GetChild(2).gameObject;
+        this.CardObject = CardObject;
+        Hold = CardObject.transform.GetChild(1).GetComponent<Toggle>();
+        DimOverlay = CardObject.transform.GetChild(2).gameObject;
         if (Hold != null)
         {
             // A listener is added on every call and none are removed, so binding the same prefab
@@ -199,21 +199,21 @@ public class Card
             });
         }
 
-        CardBack = CardHeld.transform.GetChild(0).gameObject;
-        CardOutline = CardHeld.transform.GetChild(3).gameObject;
+        CardBack = CardObject.transform.GetChild(0).gameObject;
+        CardOutline = CardObject.transform.GetChild(3).gameObject;
 
-        Transform gettingHold = CardHeld.transform.GetChild(1).transform;
-        Picture = gettingHold.GetChild(0).GetComponent<Image>();
-        UpperNumber = gettingHold.GetChild(1).GetComponent<Text>();
-        LowerNumber = gettingHold.GetChild(2).GetComponent<Text>();
-        UpperSymbol = gettingHold.GetChild(3).GetComponent<Image>();
-        LowerSymbol = gettingHold.GetChild(4).GetComponent<Image>();
+        Transform face = CardObject.transform.GetChild(1);
+        Picture = face.GetChild(0).GetComponent<Image>();
+        UpperNumber = face.GetChild(1).GetComponent<Text>();
+        LowerNumber = face.GetChild(2).GetComponent<Text>();
+        UpperSymbol = face.GetChild(3).GetComponent<Image>();
+        LowerSymbol = face.GetChild(4).GetComponent<Image>();
         // The small symbol is child 7 and the lock is child 6; child 5 is not used.
-        SmallSymbol = gettingHold.GetChild(7).GetComponent<Image>();
-        Lock = gettingHold.GetChild(6).gameObject;
+        SmallSymbol = face.GetChild(7).GetComponent<Image>();
+        Lock = face.GetChild(6).gameObject;
         Lock.SetActive(false);
 
-        Base = CardHeld.GetComponent<Image>();
+        Base = CardObject.GetComponent<Image>();
         SetPicture();
         SetSymbol();
         // Replays the stored face state on the newly bound objects; this also plays the
