@@ -8,24 +8,24 @@ using UnityEngine;
 public class Hand
 {
 
-    #region Checkthe type of Win
+    #region Check the type of Win
     /// <summary>
     /// Tests wins from best to worst and pays only the first match. That order keeps a royal flush
     /// from also paying as a straight flush, and four of a kind from paying as three of a kind.
-    /// Payout is base × multiplier × Constants.MULTIPLIERS[CurrentBetMultiplier] × 1000. For
-    /// example, a full house with multiplier 2 and a table value of 3 adds 45 × 2 × 3 × 1000 =
-    /// 270000. Returns the sprite of the win, or null when nothing pays.
+    /// Payout is base × multiplier × Constants.MULTIPLIERS[CurrentBetMultiplier] ×
+    /// Constants.DEFAULT_BET. For example, a full house with multiplier 2 and a table value of 3
+    /// adds 45 × 2 × 3 × 1000 = 270000. Returns the sprite of the win, or null when nothing pays.
     /// </summary>
     public static Sprite CheckVideoPokerWin(Card[] Cards, int multiplier = 1)
     {
-        // The long literal makes the whole product long, so large bets do not wrap around in int
+        // The cast to long makes the whole product long, so large bets do not wrap around in int
         // arithmetic.
         if (RoyalFlush(Cards, true))     
         {
             // Hand indices run from 0 (royal flush) to 10 (jacks or better), one per branch.
             SettingsManager.Instance.UpdateHandStatus(0, false); 
             Debug.Log("Multiplier : " + multiplier.ToString());
-            CreditManager.Instance.AddScore(4000L * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * 1000L);
+            CreditManager.Instance.AddScore((long)Constants.WIN_ROYAL_FLUSH * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * Constants.DEFAULT_BET);
 
             BonusManager.Instance.ShowFireWorks();
             SoundManager.PlayFireWorks();
@@ -34,7 +34,7 @@ public class Hand
         else if (StraightFlush(Cards, true))
         {
             SettingsManager.Instance.UpdateHandStatus(1, false); 
-            CreditManager.Instance.AddScore(250L * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * 1000L);
+            CreditManager.Instance.AddScore((long)Constants.WIN_STRAIGHT_FLUSH * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * Constants.DEFAULT_BET);
 
             BonusManager.Instance.ShowFireWorks();
             SoundManager.PlayFireWorks();
@@ -43,7 +43,7 @@ public class Hand
         else if (FourAs(Cards, true))
         {
             SettingsManager.Instance.UpdateHandStatus(2, false); 
-            CreditManager.Instance.AddScore(800L * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * 1000L);
+            CreditManager.Instance.AddScore((long)Constants.WIN_4_ACES * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * Constants.DEFAULT_BET);
 
             BonusManager.Instance.ShowFireWorks();
             SoundManager.PlayFireWorks();
@@ -52,7 +52,7 @@ public class Hand
         else if (Four2s3s4s(Cards, true))
         {
             SettingsManager.Instance.UpdateHandStatus(3, false); 
-            CreditManager.Instance.AddScore(400L * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * 1000L);
+            CreditManager.Instance.AddScore((long)Constants.WIN_4_2S_3S_4S * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * Constants.DEFAULT_BET);
 
             BonusManager.Instance.ShowFireWorks();
             SoundManager.PlayFireWorks();
@@ -61,7 +61,7 @@ public class Hand
         else if (Four5sThroughK(Cards, true))
         {
             SettingsManager.Instance.UpdateHandStatus(4, false); 
-            CreditManager.Instance.AddScore(250L * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * 1000L);
+            CreditManager.Instance.AddScore((long)Constants.WIN_4_5S_THROUGH_K * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * Constants.DEFAULT_BET);
 
             BonusManager.Instance.ShowFireWorks();
             SoundManager.PlayFireWorks();
@@ -70,7 +70,7 @@ public class Hand
         else if (FullHouse(Cards, true))
         {
             SettingsManager.Instance.UpdateHandStatus(5, false);
-            CreditManager.Instance.AddScore(45L * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * 1000L);
+            CreditManager.Instance.AddScore((long)Constants.WIN_FULL_HOUSE * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * Constants.DEFAULT_BET);
             // Full house is the lowest win that gets fireworks, and the only win here that awards
             // keys.
             LayoutManager.Instance.AwardKeys(false);
@@ -81,7 +81,7 @@ public class Hand
         else if (Flush(Cards, true))
         {
             SettingsManager.Instance.UpdateHandStatus(6, false); 
-            CreditManager.Instance.AddScore(35L * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * 1000L);
+            CreditManager.Instance.AddScore((long)Constants.WIN_FLUSH * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * Constants.DEFAULT_BET);
 
             return SharedReferences.Instance.SpriteFlush;
         }
@@ -89,14 +89,14 @@ public class Hand
         {
             SettingsManager.Instance.UpdateHandStatus(7, false); 
 
-            CreditManager.Instance.AddScore(30L * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * 1000L);
+            CreditManager.Instance.AddScore((long)Constants.WIN_STRAIGHT * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * Constants.DEFAULT_BET);
 
             return SharedReferences.Instance.SpriteStraight;
         }
         else if (ThreeOfAKind(Cards, true))
         {
             SettingsManager.Instance.UpdateHandStatus(8, false); 
-            CreditManager.Instance.AddScore(15L * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * 1000L);
+            CreditManager.Instance.AddScore((long)Constants.WIN_3_OF_A_KIND * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * Constants.DEFAULT_BET);
 
             return SharedReferences.Instance.SpriteThreeOfAKind;
         }
@@ -105,7 +105,7 @@ public class Hand
             SettingsManager.Instance.UpdateHandStatus(9, false); 
             Debug.Log("Bet Amount : " + (Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier]));
 
-            CreditManager.Instance.AddScore(5L * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * 1000L);
+            CreditManager.Instance.AddScore((long)Constants.WIN_TWO_PAIR * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * Constants.DEFAULT_BET);
 
             return SharedReferences.Instance.SpriteTwoPair;
         }
@@ -114,7 +114,7 @@ public class Hand
             SettingsManager.Instance.UpdateHandStatus(10, false); 
             Debug.Log("Bet Amount : " + (Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier]));
 
-            CreditManager.Instance.AddScore(5L * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * 1000L);
+            CreditManager.Instance.AddScore((long)Constants.WIN_JACKS_OR_BETTER * multiplier * Constants.MULTIPLIERS[SettingsManager.CurrentBetMultiplier] * Constants.DEFAULT_BET);
 
             return SharedReferences.Instance.SpriteJacksOrBetter;
         }
