@@ -619,50 +619,50 @@ public class Hand
 
         // Checking for 4 to a royal flush
         int cnt = 0;
-        // maxSuitCount ends as the index of the suit with the most cards. On a tie, the suit that
+        // maxSuit ends as the index of the suit with the most cards. On a tie, the suit that
         // reached that count first stays.
         int[] suitCount = new int[4];
-        int maxSuitCount = 0;
+        int maxSuit = 0;
 
-        bool[] ThreeRoyalFlush = new bool[Cards.Length];
-        bool[,] royalMap = new bool[4, 15];
+        bool[] HoldModel = new bool[Cards.Length];
+        bool[,] rankMap = new bool[4, 15];
 
         for (int i = 0; i < Cards.Length; i++)
         {
             if (Cards[i].RankInt == 1)
-                royalMap[Cards[i].SuitInt, 14] = true;
+                rankMap[Cards[i].SuitInt, 14] = true;
             else
-                royalMap[Cards[i].SuitInt, Cards[i].RankInt] = true;
+                rankMap[Cards[i].SuitInt, Cards[i].RankInt] = true;
         }
 
         for (int i = 0; i < Cards.Length; i++)
         {
             suitCount[Cards[i].SuitInt]++;
-            if (suitCount[Cards[i].SuitInt] > suitCount[maxSuitCount])
-                maxSuitCount = Cards[i].SuitInt;
+            if (suitCount[Cards[i].SuitInt] > suitCount[maxSuit])
+                maxSuit = Cards[i].SuitInt;
         }
 
         // Counts royal ranks (10–A) present in that suit, marking one card for each. Four or more
         // is "4 to a royal flush", which wins over the made hands checked after it.
         for (int i = 10; i < 15; i++)
         {
-            if (royalMap[maxSuitCount, i])
+            if (rankMap[maxSuit, i])
             {
                 for (int j = 0; j < Cards.Length; j++)
                 {
                     if (i == 14)
                     {
-                        if (Cards[j].SuitInt == maxSuitCount && Cards[j].RankInt == 1)
+                        if (Cards[j].SuitInt == maxSuit && Cards[j].RankInt == 1)
                         {
-                            ThreeRoyalFlush[j] = true;
+                            HoldModel[j] = true;
                             break;
                         }
                     }
                     else
                     {
-                        if (Cards[j].SuitInt == maxSuitCount && Cards[j].RankInt == i)
+                        if (Cards[j].SuitInt == maxSuit && Cards[j].RankInt == i)
                         {
-                            ThreeRoyalFlush[j] = true;
+                            HoldModel[j] = true;
                             break;
                         }
                     }
@@ -676,16 +676,16 @@ public class Hand
 
         if (cnt >= 4)
         {
-            HoldSelective(Cards, ThreeRoyalFlush);
+            HoldSelective(Cards, HoldModel);
             return;
 
         }
 
-        // Kept for the later "3 to a royal flush" step, because ThreeRoyalFlush and cnt are reused
+        // Kept for the later "3 to a royal flush" step, because HoldModel and cnt are reused
         // in between.
-        int OldCount = cnt;
-        bool[] OldHolModel = new bool[ThreeRoyalFlush.Length];
-        ThreeRoyalFlush.CopyTo(OldHolModel, 0);
+        int RoyalCount = cnt;
+        bool[] RoyalHoldModel = new bool[HoldModel.Length];
+        HoldModel.CopyTo(RoyalHoldModel, 0);
         priority++;
 
         if (FullHouse(Cards))
@@ -734,35 +734,35 @@ public class Hand
 
 
         //open end straight - 4 to a straight flush
-        royalMap = new bool[4, 15];
+        rankMap = new bool[4, 15];
 
         // The ace is set at both 1 and 14 in the suited map.
         for (int i = 0; i < Cards.Length; i++)
         {
-            royalMap[Cards[i].SuitInt, Cards[i].RankInt] = true;
+            rankMap[Cards[i].SuitInt, Cards[i].RankInt] = true;
             if (Cards[i].RankInt == 1)
             {
-                royalMap[Cards[i].SuitInt, 14] = true;
+                rankMap[Cards[i].SuitInt, 14] = true;
             }
         }
         // Takes the lowest suited rank below 10 and counts suited ranks up to four above it. For
         // example, suited 5, 6, 8, 9 gives cnt 4. Only the first such rank is tried.
         for (int open = 0; open < 10; open++)
         {
-            if (royalMap[maxSuitCount, open])
+            if (rankMap[maxSuit, open])
             {
 
 
-                ThreeRoyalFlush = new bool[Cards.Length];
-                for (int resident = 0; resident < (open + 5); resident++)
+                HoldModel = new bool[Cards.Length];
+                for (int rank = 0; rank < (open + 5); rank++)
                 {
-                    if (royalMap[maxSuitCount, resident])
+                    if (rankMap[maxSuit, rank])
                     {
                         cnt++;
                         for (int card = 0; card < Cards.Length; card++)
                         {
-                            if (Cards[card].RankInt == resident && Cards[card].SuitInt == maxSuitCount)
-                                ThreeRoyalFlush[card] = true;
+                            if (Cards[card].RankInt == rank && Cards[card].SuitInt == maxSuit)
+                                HoldModel[card] = true;
                         }
 
 
@@ -776,7 +776,7 @@ public class Hand
 
         if (cnt >= 4)
         {
-            HoldSelective(Cards, ThreeRoyalFlush);
+            HoldSelective(Cards, HoldModel);
             return;
         }
 
@@ -784,19 +784,19 @@ public class Hand
         // closed end straight
         for (int end = Cards.Length - 1; end >= 5; end--)
         {
-            if (royalMap[maxSuitCount, end])
+            if (rankMap[maxSuit, end])
             {
-                ThreeRoyalFlush = new bool[Cards.Length];
+                HoldModel = new bool[Cards.Length];
                 for (int start = end; start > end - 5; start--)
                 {
-                    if (royalMap[maxSuitCount, start])
+                    if (rankMap[maxSuit, start])
                     {
 
                         cnt++;
                         for (int card = 0; card < Cards.Length; card++)
                         {
-                            if (Cards[card].RankInt == start && Cards[card].SuitInt == maxSuitCount)
-                                ThreeRoyalFlush[card] = true;
+                            if (Cards[card].RankInt == start && Cards[card].SuitInt == maxSuit)
+                                HoldModel[card] = true;
                         }
 
 
@@ -810,15 +810,15 @@ public class Hand
 
         if (cnt >= 4)
         {
-            HoldSelective(Cards, ThreeRoyalFlush);
+            HoldSelective(Cards, HoldModel);
             return;
         }
 
 
         // Saved for the later step that holds three or more suited cards from this window.
-        int OldCount1 = cnt;
-        bool[] OldHolModel1 = new bool[ThreeRoyalFlush.Length];
-        ThreeRoyalFlush.CopyTo(OldHolModel1, 0);
+        int StraightFlushCount = cnt;
+        bool[] StraightFlushHoldModel = new bool[HoldModel.Length];
+        HoldModel.CopyTo(StraightFlushHoldModel, 0);
         priority++;
 
         if (TwoPair(Cards))
@@ -892,9 +892,9 @@ public class Hand
 
 
         // Three royal ranks in one suit, saved from the royal-flush step.
-        if (OldCount == 3)
+        if (RoyalCount == 3)
         {
-            HoldSelective(Cards, OldHolModel);
+            HoldSelective(Cards, RoyalHoldModel);
             return;
 
         }
@@ -902,11 +902,11 @@ public class Hand
         priority++;
 
         // Five of one suit already returned as a flush, so this is exactly four.
-        if (suitCount[maxSuitCount] >= 4)
+        if (suitCount[maxSuit] >= 4)
         {
             for (int i = 0; i < Cards.Length; i++)
             {
-                if (Cards[i].SuitInt == maxSuitCount)
+                if (Cards[i].SuitInt == maxSuit)
                     Cards[i].SetHold(true);
             }
 
@@ -940,37 +940,37 @@ public class Hand
 
         cnt = 0;
 
-        //Checking for 4 to an outside staright
+        //Checking for 4 to an outside straight
 
 
         // Modify map
-        royalMap = new bool[4, 15];
+        rankMap = new bool[4, 15];
 
         // Row 0 collects the ranks of all suits, since this straight ignores suit.
         for (int i = 0; i < Cards.Length; i++)
         {
-            royalMap[0, Cards[i].RankInt] = true;
+            rankMap[0, Cards[i].RankInt] = true;
             if (Cards[i].RankInt == 1)
             {
-                royalMap[0, 14] = true;
+                rankMap[0, 14] = true;
             }
         }
         // Finds the first run of four or more consecutive ranks between 2 and 13, marking one card
         // per rank. The start < 14 bound keeps aces out of the run.
         for (int start = 2; start < 14; start++)
         {
-            if (royalMap[0, start])
+            if (rankMap[0, start])
             {
                 cnt = 0;//Safety precaution
-                ThreeRoyalFlush = new bool[Cards.Length];
+                HoldModel = new bool[Cards.Length];
 
-                while (start < 14 && royalMap[0, start])
+                while (start < 14 && rankMap[0, start])
                 {
                     for (int card = 0; card < Cards.Length; card++)
                     {
                         if (Cards[card].RankInt == start)
                         {
-                            ThreeRoyalFlush[card] = true;
+                            HoldModel[card] = true;
                             break;
                         }
                     }
@@ -983,7 +983,7 @@ public class Hand
         }
         if (cnt >= 4)
         {
-            HoldSelective(Cards, ThreeRoyalFlush);
+            HoldSelective(Cards, HoldModel);
             return;
         }
 
@@ -1024,9 +1024,9 @@ public class Hand
 
 
 
-        if (OldCount1 >= 3)
+        if (StraightFlushCount >= 3)
         {
-            HoldSelective(Cards, OldHolModel1);
+            HoldSelective(Cards, StraightFlushHoldModel);
             return;
 
         }
@@ -1038,7 +1038,7 @@ public class Hand
 
         bool[] SuitMap = new bool[4];
         cnt = 0;
-        ThreeRoyalFlush = new bool[Cards.Length];
+        HoldModel = new bool[Cards.Length];
         // Keeps the first high card seen in each suit. Cards are held when high cards appear in at
         // least two different suits.
         for (int i = 0; i < Cards.Length; i++)
@@ -1049,7 +1049,7 @@ public class Hand
                 {
                     SuitMap[Cards[i].SuitInt] = true;
                     cnt++;
-                    ThreeRoyalFlush[i] = true;
+                    HoldModel[i] = true;
                 }
             }
         }
@@ -1058,9 +1058,9 @@ public class Hand
         {
             for (int i = 0; i < Cards.Length; i++)
             {
-                if (ThreeRoyalFlush[i] && (Cards[i].RankInt == 1 ? 14 : Cards[i].RankInt) == high)
+                if (HoldModel[i] && (Cards[i].RankInt == 1 ? 14 : Cards[i].RankInt) == high)
                 {
-                    ThreeRoyalFlush[i] = false;
+                    HoldModel[i] = false;
                     cnt--;
                 }
             }
@@ -1068,7 +1068,7 @@ public class Hand
 
         if (cnt >= 2)
         {
-            HoldSelective(Cards, ThreeRoyalFlush);
+            HoldSelective(Cards, HoldModel);
             return;
         }
 
